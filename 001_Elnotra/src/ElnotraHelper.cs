@@ -10,8 +10,6 @@ namespace Elnotra
     /// </summary>
     public class ElnotraHelper
     {
-        private const string UncPathPrefix = "file:///";
-
         private static readonly string BinReletivePhysicalPath;
         private static KeyValueCollection _directories;
 
@@ -32,8 +30,8 @@ namespace Elnotra
                 // 获取当前程序集目录
                 string binDirectory = ElnotraInfo.CurrentAssembly.CodeBase;
 
-                // 去除路径开始标识
-                binDirectory = binDirectory.TryTrimStart(UncPathPrefix);
+                // 由地址转换为本地物理路径
+                binDirectory = new Uri(binDirectory).LocalPath;
                 // 获取绝对目录
                 binDirectory = Path.GetDirectoryName(binDirectory);
                 // 追加路径分隔符

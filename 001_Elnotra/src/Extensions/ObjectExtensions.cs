@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 using System;
@@ -186,6 +187,26 @@ namespace Elnotra.Extensions
             if (!str.EndsWith(endStr, StringExtensions.DefaultComparison))
                 str += endStr;
             return str;
+        }
+        /// <summary>
+        /// 尝试转换为小写字符串（如布尔值 true）。
+        /// </summary>
+        /// <param name="obj">对象。</param>
+        /// <returns>返回小写字符串。</returns>
+        public static string TryToLowerString(this object obj)
+        {
+            return obj.TryToString().ToLowerInvariant();
+        }
+
+        /// <summary>
+        /// 尝试将单个对象作为可枚举集合。
+        /// </summary>
+        /// <typeparam name="TMode">对象类型。</typeparam>
+        /// <param name="obj">对象。</param>
+        /// <returns>返回只含该对象的集合。</returns>
+        public static IEnumerable<TMode> TryAsEnumerable<TMode>(this TMode obj)
+        {
+            return new TMode[] { obj };
         }
         #endregion
 

@@ -1,8 +1,6 @@
 namespace Elnotra.Settings
 {
     using System.IO;
-    using Converts;
-    using Streams;
 
     /// <summary>
     /// 配置提供程序接口。

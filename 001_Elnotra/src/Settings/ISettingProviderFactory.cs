@@ -1,6 +1,5 @@
 namespace Elnotra.Settings
 {
-    using Basis;
     using System;
 
     /// <summary>

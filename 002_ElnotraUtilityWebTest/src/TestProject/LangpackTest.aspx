@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Elnotra.Utility.WebTest.TestProject.LangpackTest" %>
