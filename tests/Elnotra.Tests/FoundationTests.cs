@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using Elnotra.Extensions;
+using Xunit;
+
+// 设置、语言包与日志为进程内共享的静态状态：测试依次运行。
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Elnotra.Tests
+{
+    public class FoundationTests
+    {
+        [Fact]
+        public void RootDirectoryIsTheAbsoluteFolderOfTheLibrary()
+        {
+            // The test run shadow-copies the assembly; the root is where it was built, the run's base folder.
+            string folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+
+            Assert.True(Path.IsPathRooted(ElnotraHelper.RootDirectory));
+            Assert.Equal(folder, ElnotraHelper.RootDirectory);
+            Assert.Equal(folder, ElnotraHelper.BinDirectory);
+            Assert.Equal(folder + "a.txt", ElnotraHelper.CombineRootPath("a", ".txt"));
+        }
+
+        [Fact]
+        public void KeyValueCollectionAddsOnceSetsAlwaysAndKeepsOrder()
+        {
+            var collection = new KeyValueCollection<string, int>();
+
+            Assert.True(collection.TryAdd("b", 1));
+            Assert.False(collection.TryAdd("b", 2));
+            Assert.Equal(1, collection["b"]);
+            collection.AddOrSet("b", 3);
+            collection.AddOrSet("a", 4);
+            Assert.Equal(3, collection["b"]);
+            Assert.Equal(new[] { "b", "a" }, collection.Select(pair => pair.Key));
+        }
+
+        [Fact]
+        public void StringRulesIgnoreCaseAndTrimOnce()
+        {
+            Assert.True("ABC".TryEquals("abc"));
+            Assert.False("ABC".TryEquals(null));
+            Assert.True("/site/bin/".TryEndsWith("Bin/"));
+            Assert.False(((string)null).TryEndsWith("x"));
+            Assert.Equal("/site/", "/site/bin/".TryTrimEnd("Bin/"));
+            Assert.Equal("a\n", "a\n\n".TryTrimEnd("\n"));
+            Assert.Equal("abc", "abc".TryTrimEnd("x"));
+            Assert.True(((string)null).TryIsNullOrEmpty());
+            Assert.Equal(DateTime.MinValue, "no date".TryToDateTime());
+        }
+
+        [Fact]
+        public void FilesAndDirectories()
+        {
+            string directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Assert.Equal(directory, directory.TryCreateDirectory());
+            Assert.True(Directory.Exists(directory));
+
+            string file = Path.Combine(directory, "using.txt");
+            File.WriteAllText(file, "x");
+            using (File.Open(file, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.True(file.TryUsing());
+            Assert.False(file.TryUsing());
+
+            Directory.Delete(directory, true);
+        }
+
+        [Fact]
+        public void PropertiesCollectionOfAnObject()
+        {
+            var properties = new PropertiesCollection(new { @class = "action", id = 3 });
+
+            Assert.Equal("action", properties["class"]);
+            Assert.Equal(3, properties["id"]);
+            Assert.Empty(new PropertiesCollection(null));
+        }
+    }
+}
