@@ -62,13 +62,13 @@ namespace Elnotra.Tests
             collection.Remove("first");
             Assert.Equal("second", collection[0].Name);
             collection.Remove(second);
-            Assert.Equal(0, collection.Count);
+            Assert.Empty(collection);
 
             collection.Add(first);
             collection.RemoveAt(0);
             collection.Add(second);
             collection.Clear();
-            Assert.Equal(0, collection.Count);
+            Assert.Empty(collection);
         }
 
         [Fact]
@@ -134,6 +134,7 @@ namespace Elnotra.Tests
             Assert.True(2.TryMoreAndEquals(2));
             Assert.True(6.TryMultiple(3));
             Assert.True(0.TryMultiple(3));
+            Assert.True(0.TryMultiple(0));
             Assert.False(7.TryMultiple(3));
             Assert.False(1.TryCompare(1, (IntCompare)99));
 

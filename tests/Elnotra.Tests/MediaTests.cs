@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using Elnotra.Media;
 using Xunit;
 
@@ -159,6 +160,9 @@ namespace Elnotra.Tests
                 {
                     Assert.Equal(ImageFormat.Png, after.RawFormat);
                     Assert.True(CountChangedPixels(before, after) > 20);
+                    // The text itself is drawn in the option's colour, beside its dark shadow.
+                    Assert.Contains(Enumerable.Range(0, after.Width * after.Height)
+                        .Select(i => after.GetPixel(i % after.Width, i / after.Width)), p => p.R > 200 && p.G < 100);
                 }
             }
         }
