@@ -15,8 +15,9 @@ setsid env ELNOTRA_PORT="$port" ELNOTRA_FASTCGI_PORT="$fastcgi_port" bash "$top/
 site=$!
 trap 'kill -- -$site 2>/dev/null; wait $site 2>/dev/null; rm -f "$log"' EXIT
 
+# nginx answers before the FastCGI server listens: wait for a page.
 for _ in $(seq 1 180); do
-  curl -s -o /dev/null -m 5 "$base/TestProject/_themepack/themes.css" && break
+  curl -sf -o /dev/null -m 60 "$base/TestProject/FileNameInfoTest.aspx" && break
   sleep 1
 done
 

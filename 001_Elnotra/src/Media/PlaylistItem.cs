@@ -10,6 +10,9 @@ namespace Elnotra.Media
     /// </summary>
     public class PlaylistItem
     {
+        private readonly MediaInfo _info;
+        private readonly Uri _mediaSource;
+
         /// <summary>
         /// 构造一个播放列表项目实例。
         /// </summary>
@@ -17,12 +20,9 @@ namespace Elnotra.Media
         /// <param name="mediaSource">播放器获取媒体的地址。</param>
         public PlaylistItem(MediaInfo info, Uri mediaSource)
         {
-            Info = info;
-            MediaSource = mediaSource;
+            _info = info;
+            _mediaSource = mediaSource;
         }
-
-        private readonly MediaInfo Info;
-        private readonly Uri MediaSource;
 
         /// <summary>
         /// 将项目转换为XML字符串。
@@ -34,12 +34,12 @@ namespace Elnotra.Media
             // (0 for media without video).
             StringBuilder sb = new StringBuilder();
             sb.Append("<PlaylistItem>");
-            sb.Append("<MediaSource>{0}</MediaSource>", SecurityElement.Escape(MediaSource.AbsoluteUri));
-            sb.Append("<Title>{0}</Title>", SecurityElement.Escape(Info.General.FileName));
-            sb.Append("<FileSize>{0}</FileSize>", Info.General.FileSize);
-            sb.Append("<Duration>{0}</Duration>", Info.General.Duration);
-            sb.Append("<Width>{0}</Width>", Info.Video == null ? 0 : Info.Video.Width);
-            sb.Append("<Height>{0}</Height>", Info.Video == null ? 0 : Info.Video.Height);
+            sb.Append("<MediaSource>{0}</MediaSource>", SecurityElement.Escape(_mediaSource.AbsoluteUri));
+            sb.Append("<Title>{0}</Title>", SecurityElement.Escape(_info.General.FileName));
+            sb.Append("<FileSize>{0}</FileSize>", _info.General.FileSize);
+            sb.Append("<Duration>{0}</Duration>", _info.General.Duration);
+            sb.Append("<Width>{0}</Width>", _info.Video == null ? 0 : _info.Video.Width);
+            sb.Append("<Height>{0}</Height>", _info.Video == null ? 0 : _info.Video.Height);
             sb.Append("</PlaylistItem>");
             return sb.ToString();
         }
