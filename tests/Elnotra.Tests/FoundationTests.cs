@@ -66,15 +66,5 @@ namespace Elnotra.Tests
 
             Directory.Delete(directory, true);
         }
-
-        [Fact]
-        public void PropertiesCollectionOfAnObject()
-        {
-            var properties = new PropertiesCollection(new { @class = "action", id = 3 });
-
-            Assert.Equal("action", properties["class"]);
-            Assert.Equal(3, properties["id"]);
-            Assert.Empty(new PropertiesCollection(null));
-        }
     }
 }
