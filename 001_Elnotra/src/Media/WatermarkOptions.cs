@@ -24,7 +24,7 @@ namespace Elnotra.Media
         /// </summary>
         public string Content { get; set; }
         /// <summary>
-        /// 字体名称（系统中无此字体则使用通用无衬线字体）。
+        /// 字体名称（系统中无此字体时由 GDI+ 替换为其默认字体）。
         /// </summary>
         public string FontFamily { get; set; }
         /// <summary>
