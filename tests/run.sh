@@ -6,7 +6,8 @@ top=$(cd "$(dirname "$0")/.." && pwd)
 export MONO_IOMAP=all
 status=0
 
-dotnet test "$top/tests/Elnotra.Tests/Elnotra.Tests.csproj" -nologo || status=1
+# 不设 UTF-8 区域（如守护进程）：中文文件名的媒体信息也须读得出。
+LC_ALL=C dotnet test "$top/tests/Elnotra.Tests/Elnotra.Tests.csproj" -nologo || status=1
 bash "$top/tests/pages.sh" || status=1
 
 exit $status

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Elnotra
 {
     /// <summary>
-    /// 泛型键值集合（按添加顺序枚举键值对）。
+    /// 泛型键值集合。
     /// </summary>
     /// <typeparam name="TKey">键类型。</typeparam>
     /// <typeparam name="TValue">值类型。</typeparam>

@@ -59,10 +59,11 @@ namespace Elnotra.Tests
         [Fact]
         public void VideoWithAudioHasNoSubtitlePart()
         {
-            string video = MakeMedia("v.mkv", "-f lavfi -i testsrc=size=160x96:rate=10:duration=2 -f lavfi -i sine=duration=2 -c:v libx264 -preset ultrafast -pix_fmt yuv420p -c:a aac");
+            string video = MakeMedia("视频.mkv", "-f lavfi -i testsrc=size=160x96:rate=10:duration=2 -f lavfi -i sine=duration=2 -c:v libx264 -preset ultrafast -pix_fmt yuv420p -c:a aac");
 
             var info = video.GetMediaInfo();
 
+            Assert.Equal("视频.mkv", info.General.FileName);
             Assert.Equal("Matroska", info.General.Format);
             Assert.Equal(new FileInfo(video).Length, info.General.FileSize);
             Assert.InRange(info.General.Duration.TotalSeconds, 1.9, 2.2);

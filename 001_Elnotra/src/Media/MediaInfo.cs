@@ -17,6 +17,8 @@ namespace Elnotra.Media
         [DllImport(MediaInfoLibrary)]
         private static extern IntPtr MediaInfoA_New();
         [DllImport(MediaInfoLibrary)]
+        private static extern IntPtr MediaInfoA_Option(IntPtr handle, string option, string value);
+        [DllImport(MediaInfoLibrary)]
         private static extern IntPtr MediaInfoA_Open(IntPtr handle, string fileName);
         [DllImport(MediaInfoLibrary)]
         private static extern IntPtr MediaInfoA_Count_Get(IntPtr handle, int streamKind, IntPtr streamNumber);
@@ -45,6 +47,9 @@ namespace Elnotra.Media
             IntPtr handle = MediaInfoA_New();
             try
             {
+                // 文件名与字段按 UTF-8 传递，文件也按 UTF-8 文件名打开（如 Mono 所写）；否则 libmediainfo 按进程的区域设置解读。
+                MediaInfoA_Option(handle, "CharSet", "UTF-8");
+                MediaInfoA_Option(handle, "setlocale_LC_CTYPE", "C.UTF-8");
                 if (MediaInfoA_Open(handle, mediaFile.FullName) == IntPtr.Zero)
                     return;
 
