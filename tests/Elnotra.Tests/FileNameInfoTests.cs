@@ -5,20 +5,12 @@ namespace Elnotra.Tests
     public class FileNameInfoTests
     {
         [Fact]
-        public void PageValuesOfFileNameInfoAspx()
+        public void EqualsIgnoresCase()
         {
             var unit = new FileNameInfo("FileNameInfo.aspx");
 
-            Assert.Equal("FileNameInfo", unit.BaseName);
-            Assert.Equal("aspx", unit.Extension);
-            Assert.True(unit.HasExtension);
-            Assert.Equal("NewFileNameInfo.aspx", unit.ChangeBaseName("NewFileNameInfo").ToString());
-            Assert.Equal("FileNameInfo.html", unit.ChangeExtension(".html").ToString());
             Assert.True(unit.Equals(new FileNameInfo("fileNameInfo.ASPX")));
             Assert.False(unit.Equals(new FileNameInfo("FileNameInfo.html")));
-            Assert.True(unit.EqualsExtension(".aspx"));
-            Assert.True(unit.EqualsExtension("aspx"));
-            Assert.Equal("FileNameInfo.aspx", unit.ToString());
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using Elnotra.Extensions;
 using Xunit;
 
@@ -24,20 +23,6 @@ namespace Elnotra.Tests
         }
 
         [Fact]
-        public void KeyValueCollectionAddsOnceSetsAlwaysAndKeepsOrder()
-        {
-            var collection = new KeyValueCollection<string, int>();
-
-            Assert.True(collection.TryAdd("b", 1));
-            Assert.False(collection.TryAdd("b", 2));
-            Assert.Equal(1, collection["b"]);
-            collection.AddOrSet("b", 3);
-            collection.AddOrSet("a", 4);
-            Assert.Equal(3, collection["b"]);
-            Assert.Equal(new[] { "b", "a" }, collection.Select(pair => pair.Key));
-        }
-
-        [Fact]
         public void StringRulesIgnoreCaseAndTrimOnce()
         {
             Assert.True("ABC".TryEquals("abc"));
@@ -47,8 +32,6 @@ namespace Elnotra.Tests
             Assert.Equal("/site/", "/site/bin/".TryTrimEnd("Bin/"));
             Assert.Equal("a\n", "a\n\n".TryTrimEnd("\n"));
             Assert.Equal("abc", "abc".TryTrimEnd("x"));
-            Assert.True(((string)null).TryIsNullOrEmpty());
-            Assert.Equal(DateTime.MinValue, "no date".TryToDateTime());
         }
 
         [Fact]

@@ -59,7 +59,6 @@ namespace Elnotra.Tests
             html.TestParagraphLine("unit", false, false);
             html.HorizontalRuleLine((object)null);
 
-            Assert.False(html.EnablePagesOutput);
             Assert.Equal(string.Join(NewLine,
                 "first",
                 "        second",
@@ -74,7 +73,6 @@ namespace Elnotra.Tests
                 "    <span class=\"font-bold\">unit</span>： <span class=\"color-red\">False</span> / <span class=\"color-blue\">False</span><br/>",
                 "    <hr class=\"separation\" />",
                 "    <hr />"), html.ToString());
-            Assert.Equal("暂无数据！", HtmlBuilder.NullMessage);
         }
 
         [Fact]

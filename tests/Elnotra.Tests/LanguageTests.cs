@@ -62,7 +62,7 @@ namespace Elnotra.Tests
         [Fact]
         public void LoggerAppendsALineALevel()
         {
-            string file = ElnotraHelper.CombineLogPath(DateTime.Now.ToString("yyyy-MM-dd"), ".log");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
             int before = File.Exists(file) ? File.ReadAllLines(file).Length : 0;
 
             Logger.Current.Debug("调试");

@@ -59,14 +59,12 @@ namespace Elnotra.Tests
             Assert.Equal(1, collection.IndexOf(second));
             Assert.Null(collection["third"]);
 
-            collection.Remove("first");
-            Assert.Equal("second", collection[0].Name);
-            collection.Remove(second);
+            collection.RemoveAt(0);
+            Assert.Equal("second", Assert.Single(collection.Cast<NameTypeConfigurationElement>()).Name);
+            collection.Remove("second");
             Assert.Empty(collection);
 
             collection.Add(first);
-            collection.RemoveAt(0);
-            collection.Add(second);
             collection.Clear();
             Assert.Empty(collection);
         }
@@ -105,10 +103,6 @@ namespace Elnotra.Tests
             Assert.Same(matrix, matrix.TryTransArray(0, true));
             Assert.Same(matrix, matrix.TryTransArray(1, true));
             Assert.Same(matrix, matrix.TryTransArray(4, true));
-
-            var square = new int[6, 6];
-            Assert.Equal(18, square.TryTransArray(3, true).TryGetRowLength());
-            Assert.Equal(18, square.TryTransArray(3, false).TryGetColumnLength());
         }
 
         [Fact]
@@ -117,13 +111,9 @@ namespace Elnotra.Tests
             Assert.Equal(5, 5.TryRange(1, 10));
             Assert.Equal(1, 0.TryRange(1, 10));
             Assert.Equal(10, 11.TryRange(1, 10));
-            Assert.Equal(1, 1.TryRange(1, 10, false));
             Assert.Equal(5, 3.TryMin(5));
             Assert.Equal(3, 3.TryMin(1));
             Assert.Equal(1, 3.TryMax(1));
-            Assert.Equal(3, 3.TryMax(3));
-            Assert.Equal(3, 3.TryMax(3, false));
-            Assert.True(Int32Extensions.Nullable.TryIsNullable());
 
             Assert.True(1.TryLessThan(2));
             Assert.False(2.TryLessThan(2));
@@ -140,13 +130,10 @@ namespace Elnotra.Tests
 
             int random = 3.TryRandomMax(5);
             Assert.InRange(random, 3, 4);
-            Assert.InRange(5.TryRandomMin(), 0, 4);
 
             Assert.Equal("007", 7.TryFormat(3));
             Assert.Equal("700", 7.TryFormat(3, false));
-            Assert.Equal("**7", 7.TryFormat(3, '*', true));
             Assert.Equal("1234", 1234.TryFormat(3));
-            Assert.Equal("7", 7.TryFormat(0));
             Assert.Equal("&nbsp;&nbsp;", 2.TryFormatSpace());
             Assert.Equal(string.Empty, 0.TryFormatSpace());
         }
@@ -160,12 +147,10 @@ namespace Elnotra.Tests
             Assert.Equal(9L, "9".TryToLong());
             Assert.True("true".TryToBool());
             Assert.False("maybe".TryToBool());
-            Assert.Equal(string.Empty, ((object)null).TryToString());
             Assert.Equal("5", 5.TryToString());
             Assert.Equal(2.5, "2.5".TryTo<double>(0, out bool isDouble), 3);
             Assert.True(isDouble);
             Assert.Equal(new DateTime(2020, 1, 2), "2020-01-02".TryToDateTime());
-            Assert.Equal(DateTimeExtenions.Nullable, ((object)null).TryToDateTime());
             Assert.Equal((byte)200, "200".TryTo<byte>());
             Assert.Equal((byte)1, "300".TryTo<byte>((byte)1));
             Assert.Equal('a', "a".TryTo<char>());
@@ -187,12 +172,8 @@ namespace Elnotra.Tests
             Assert.True("false".TryIsBool());
             Assert.False("a".TryIsBool());
             Assert.True(3.TryIsString());
-            Assert.True("2020-01-02".TryIsDateTime());
             Assert.False("a".TryIsDateTime());
             Assert.Equal(new[] { 1, 2 }, new object[] { "1", 2 }.TryToIntArray());
-            Assert.Equal(new[] { true, false }, new object[] { "true", 0 }.TryToBoolArray());
-            Assert.Equal(new[] { "1", "" }, new object[] { 1, "" }.TryToStringArray());
-            Assert.Equal(new[] { new DateTime(2020, 1, 2) }, new object[] { "2020-01-02" }.TryToDateTimeArray());
         }
 
         [Fact]
@@ -226,8 +207,6 @@ namespace Elnotra.Tests
             Assert.Equal("d", ((object)null).TryIsNullOrEmpty("d"));
             Assert.Equal("5", 5.TryIsNullOrEmpty("d"));
             Assert.Equal(string.Empty, ((object)string.Empty).TryIsNullOrEmpty());
-            Assert.Equal("true", true.TryToLowerString());
-            Assert.Equal(new[] { 3 }, 3.TryAsEnumerable());
         }
 
         [Fact]

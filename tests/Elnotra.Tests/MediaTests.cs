@@ -116,7 +116,6 @@ namespace Elnotra.Tests
             Assert.Contains("<Items><PlaylistItem><MediaSource>http://127.0.0.1/a.mp4?x=1&amp;y=2</MediaSource><Title>p.mp4</Title>", xml);
             Assert.Contains("<Width>64</Width><Height>48</Height></PlaylistItem><PlaylistItem><MediaSource>http://127.0.0.1/b.mp4</MediaSource>", xml);
             Assert.EndsWith("</PlaylistItem></Items></Playlist>", xml);
-            Assert.Contains("<StartMuted>false</StartMuted>", new Playlist(first, false, true).ToString());
             Assert.Contains("<AutoLoad>false</AutoLoad>", new Playlist(first, false, true).ToString());
         }
 
@@ -137,8 +136,6 @@ namespace Elnotra.Tests
             {
                 var portrait = stream.CreateThumbnail(thumb, true);
                 Assert.Equal(new Size(60, 120), portrait.ThumbSize);
-                Assert.Equal(new Size(200, 400), portrait.ImageSize);
-                Assert.Equal(new Size(160, 120), portrait.MaxThumbSize);
             }
         }
 

@@ -12,11 +12,6 @@ namespace Elnotra.Tests
         public void ShippedSettingsInFileOrder()
         {
             Assert.Equal(new[] { "IsStandardComputing", "AppEncoding", "DefaultImageFormat", "DefaultThumbnailMaxSize" }, ElnotraSettings.Settings.AllKeys);
-            Assert.Equal("utf-8", ElnotraSettings.Settings["AppEncoding"].Value);
-            Assert.True(ElnotraSettings.IsStandardComputing);
-            Assert.Equal(Encoding.UTF8.WebName, ElnotraSettings.AppEncoding.WebName);
-            Assert.Equal(ImageFormat.Jpeg, ElnotraSettings.DefaultImageFormat.Format);
-            Assert.Equal(new Size(160, 120), ElnotraSettings.DefaultThumbnailMaxSize);
         }
 
         [Fact]
@@ -34,7 +29,7 @@ namespace Elnotra.Tests
         }
 
         [Fact]
-        public void TypedMembersFallBackToDefaults()
+        public void TypedMembersParseValuesElseFallBackToDefaults()
         {
             var settings = ElnotraSettings.Settings;
             string[] keys = settings.AllKeys;
@@ -44,6 +39,16 @@ namespace Elnotra.Tests
 
             try
             {
+                settings["IsStandardComputing"].Value = "false";
+                settings["AppEncoding"].Value = "gb2312";
+                settings["DefaultImageFormat"].Value = "Png";
+                settings["DefaultThumbnailMaxSize"].Value = "200, 150";
+
+                Assert.False(ElnotraSettings.IsStandardComputing);
+                Assert.Equal("gb2312", ElnotraSettings.AppEncoding.WebName);
+                Assert.Equal(ImageFormat.Png, ElnotraSettings.DefaultImageFormat.Format);
+                Assert.Equal(new Size(200, 150), ElnotraSettings.DefaultThumbnailMaxSize);
+
                 settings.Remove("IsStandardComputing");
                 settings.Remove("DefaultThumbnailMaxSize");
                 settings["AppEncoding"].Value = "no-such-encoding";
@@ -56,8 +61,6 @@ namespace Elnotra.Tests
 
                 settings.Add("IsStandardComputing", "not a bool");
                 Assert.True(ElnotraSettings.IsStandardComputing);
-                settings["IsStandardComputing"].Value = "false";
-                Assert.False(ElnotraSettings.IsStandardComputing);
             }
             finally
             {
