@@ -27,7 +27,7 @@ namespace Elnotra.Media
         /// <summary>
         /// 将项目转换为XML字符串。
         /// </summary>
-        /// <returns></returns>
+        /// <returns>返回项目的XML字符串。</returns>
         public override string ToString()
         {
             // The size and length come from the general part, the frame size from the video part
