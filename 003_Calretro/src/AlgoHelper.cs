@@ -53,41 +53,34 @@ namespace Calretro
             if (str == null || str.Length <= 0) throw new ArgumentNullException("str");
             if (cryptor == null) throw new ArgumentNullException("cryptor");
 
-            try
+            MemoryStream ms = null;
+            CryptoStream cs = null;
+            byte[] temp;
+            if (!isEncrypted)
             {
-                MemoryStream ms = null;
-                CryptoStream cs = null;
-                byte[] temp;
-                if (!isEncrypted)
-                {
-                    temp = System.Convert.FromBase64String(str);
-                    ms = new MemoryStream(temp);
-                }
-                else
-                    ms = new MemoryStream();
-                cs = new CryptoStream(ms, cryptor, isEncrypted ? CryptoStreamMode.Write : CryptoStreamMode.Read);
-                object result = null;
-                if (isEncrypted)
-                {
-                    StreamWriter swr = new StreamWriter(cs);
-                    swr.Write(str);
-                    swr.Close();
-                    result = ms.ToArray();
-                }
-                else
-                {
-                    StreamReader sr = new StreamReader(cs);
-                    result = sr.ReadToEnd();
-                    sr.Close();
-                }
-                if (cs != null) cs.Close();
-                if (ms != null) ms.Close();
-                return isEncrypted ? (byte[])result : (string)result;
+                temp = System.Convert.FromBase64String(str);
+                ms = new MemoryStream(temp);
             }
-            catch
+            else
+                ms = new MemoryStream();
+            cs = new CryptoStream(ms, cryptor, isEncrypted ? CryptoStreamMode.Write : CryptoStreamMode.Read);
+            object result = null;
+            if (isEncrypted)
             {
-                return str;
+                StreamWriter swr = new StreamWriter(cs);
+                swr.Write(str);
+                swr.Close();
+                result = ms.ToArray();
             }
+            else
+            {
+                StreamReader sr = new StreamReader(cs);
+                result = sr.ReadToEnd();
+                sr.Close();
+            }
+            if (cs != null) cs.Close();
+            if (ms != null) ms.Close();
+            return isEncrypted ? (byte[])result : (string)result;
         }
 
         private static IDictionary<string, string> GetFormatChars()

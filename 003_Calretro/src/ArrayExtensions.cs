@@ -61,15 +61,15 @@ namespace Calretro
         /// <returns></returns>
         public static TMode[,] Trans<TMode>(this TMode[,] array, TMode[,] outputArray)
         {
-            // Flattens row by row into one buffer, then refills the output row by row with its own
-            // column count. Example: a 2x3 input into a 3x2 output regroups the six values as
-            // pairs in the same order, which is a reshape rather than a swap of rows and columns.
+            // Flattens column by column into one buffer, then refills the output row by row with its
+            // own column count. Example: a 2x3 input into a 3x2 output puts each input column in
+            // an output row, which swaps rows and columns.
             TMode[] buffer = new TMode[array.Length];
             for (int i = 0; i < array.GetRowLength(); i++)
             {
                 for (int j = 0; j < array.GetColumnLength(); j++)
                 {
-                    buffer[i * array.GetColumnLength() + j] = array[i, j];
+                    buffer[j * array.GetRowLength() + i] = array[i, j];
                 }
             }
 

@@ -299,10 +299,12 @@ namespace Calretro
 
 					attributes.Add(extensionAttribute);
 				}
-				cacheHashtable.Add(enumType.FullName, (EnumExtensionAttribute[])attributes.ToArray(typeof(EnumExtensionAttribute)));
+				// Two first calls at once may both get here: one writer at a time, and the last one stands.
+				lock (cacheHashtable.SyncRoot) cacheHashtable[enumType.FullName] = (EnumExtensionAttribute[])attributes.ToArray(typeof(EnumExtensionAttribute));
 			}
 
-			extensionAttributes = (EnumExtensionAttribute[])cacheHashtable[enumType.FullName];
+			// A copy: sorting below must not reorder the cached array that other callers read.
+			extensionAttributes = (EnumExtensionAttribute[])((EnumExtensionAttribute[])cacheHashtable[enumType.FullName]).Clone();
 			// A type with no marked member, including a non-enum type, throws here on every call,
 			// not only the first.
 			if (extensionAttributes.Length <= 0) throw new NotSupportedException(string.Format("{0} 不被支持", enumType.Name));

@@ -247,8 +247,7 @@ namespace Calretro
         public static IList<GeneralEntity> ToParams(this string paramString, char delimiter, char paramConnector)
         {
             string[] infos = null;
-            // A string without the delimiter becomes a single entry; an empty string still yields
-            // one entry.
+            // A string without the delimiter becomes a single entry.
             if (paramString.Contains(delimiter)) infos = paramString.Split(delimiter);
             else infos = new string[] { paramString };
             var list = new List<GeneralEntity>();
@@ -256,8 +255,9 @@ namespace Calretro
             foreach (var info in infos)
             {
                 string[] kv = info.Split(paramConnector);
-                // Each entry must contain the connector: without it kv[1] throws, and extra
+                // An entry without the connector (such as an empty string) is skipped; extra
                 // connectors after the first are dropped.
+                if (kv.Length < 2) continue;
                 list.Add(new GeneralEntity { Text = kv[0], Value = kv[1] });
             }
             return list;
@@ -340,8 +340,8 @@ namespace Calretro
                     if (flag)
                     {
                         var value = sourcePi.GetValue(source);
-                        // The value goes through the typed SetValue above, so unmapped types
-                        // become strings.
+                        // The value goes through the typed SetValue, which converts it to the
+                        // target property's type.
                         targetPi.SetValue(output, value);
                     }
                 }
@@ -461,9 +461,8 @@ namespace Calretro
         public static IList<TEntity> ChangeEntities<TEntity>(this IList<TEntity> sourceList, IList<TEntity> equalList, string[] keys)
         {
             var newList = new List<TEntity>();
-            // Lengths are not checked: a longer equalList throws on indexing, a longer sourceList
-            // ignores its extra items.
-            for (int i = 0; i < equalList.Count; i++)
+            // Only the pairs both lists hold are compared; the longer list's extra items are ignored.
+            for (int i = 0; i < equalList.Count && i < sourceList.Count; i++)
             {
                 var newObj = sourceList[i].ChangeEntity(equalList[i], keys);
                 if (newObj != null) newList.Add(newObj);
@@ -532,10 +531,11 @@ namespace Calretro
                     pi.SetValue(newObj, sourceValue.ToDateTime().Equal(AppStart.NullDateTime) ? equalValue.ToDateTime() : sourceValue.ToDateTime());
                     break;
                 case "System.String":
-                default:
-                    // Every other type is written as a string, so non-string properties outside
-                    // the cases above will fail in SetValue.
                     pi.SetValue(newObj, (sourceValue.ToStr().IsNullOrEmpty() ? equalValue.ToStr() : sourceValue.ToStr()));
+                    break;
+                default:
+                    // Every other type keeps its own type: an empty source takes the compared value.
+                    pi.SetValue(newObj, (sourceValue.ToStr().IsNullOrEmpty() ? equalValue : sourceValue));
                     break;
             }
         }

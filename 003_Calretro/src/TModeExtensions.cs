@@ -247,17 +247,20 @@ namespace Calretro
         /// <param name="value"></param>
         public static void SetValue<TOutput>(this PropertyInfo pi, TOutput output, object value)
         {
-            // Only bool, int and DateTime get typed conversion; every other property type receives
-            // a string, so a non-string property such as decimal will fail in
-            // PropertyInfo.SetValue.
+            // bool, int and DateTime get typed conversion and a string property gets a string; any
+            // other type, such as decimal, takes the value converted to it (a nullable type to its
+            // underlying type).
             if (pi.PropertyType.FullName == "System.Boolean")
                 pi.SetValue(output, value.ToBool(), null);
             else if (pi.PropertyType.FullName == "System.Int32")
                 pi.SetValue(output, value.ToInt(), null);
             else if (pi.PropertyType.FullName == "System.DateTime")
                 pi.SetValue(output, value.ToDateTime(DateTime.Now), null);
-            else
+            else if (pi.PropertyType.FullName == "System.String")
                 pi.SetValue(output, value.ToStr(), null);
+            else
+                pi.SetValue(output, value == null || pi.PropertyType.IsInstanceOfType(value) ? value
+                    : Convert.ChangeType(value, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType, null), null);
         }
 
         /// <summary>
@@ -385,13 +388,15 @@ namespace Calretro
         /// <returns></returns>
         public static bool Is<TOutput>(this object source)
         {
-            // Is reports false when the converted value equals default(TOutput), so valid inputs
-            // like "0", "false" or an empty string count as not convertible.
             TOutput defaulValue=default(TOutput);
             // The source is passed as object so To's switch sees the runtime value rather than a
             // generic TSource.
             var value = To<object, TOutput>(source, defaulValue);//传入主类型来兼容
-            return !HelperExtensions.Equal(value, defaulValue);
+            if (!HelperExtensions.Equal(value, defaulValue)) return true;
+            // A result equal to default(TOutput) is also what a failed conversion gives, so valid
+            // inputs like 0, false or an empty string are converted once more to tell them apart.
+            try { return Convert.ChangeType(source, typeof(TOutput), null) != null; }
+            catch { return false; }
         }
 
 

@@ -25,7 +25,7 @@ namespace Elnotra.Tests
             Assert.False("hello".VerifyAesString());
             Assert.False("test".VerifyDesString());
             Assert.False("test".VerifyTripleDesString());
-            Assert.Equal("test", "test".FromAesString());
+            Assert.ThrowsAny<Exception>(() => "test".FromAesString());
             Assert.Equal(string.Empty, string.Empty.ToAesString());
             Assert.Null(AlgorithmHelper.ForwardFormatChars(null));
         }
@@ -58,10 +58,10 @@ namespace Elnotra.Tests
             Assert.Equal(24, Convert.FromBase64String(pair.Key).Length);
             Assert.Equal(8, Convert.FromBase64String(pair.IV).Length);
 
-            // Another key cannot decode it, and the helper hands back its input.
+            // Another key cannot decode it: the helper throws rather than hand back its input.
             byte[] otherKey = { 1, 2, 3, 4, 5, 6, 7, 9 }, otherIv = new byte[8];
             string desText = Convert.ToBase64String((byte[])AlgorithmHelper.CodecDesString(Text, true));
-            Assert.Equal(desText, AlgorithmHelper.CodecDesString(desText, false, otherKey, otherIv));
+            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => AlgorithmHelper.CodecDesString(desText, false, otherKey, otherIv));
 
             Assert.Throws<ArgumentNullException>(() => AlgorithmHelper.CodecAesString(Text, true, null, KeyIvHelper.IV128));
             Assert.Throws<ArgumentNullException>(() => AlgorithmHelper.CodecDesString(Text, true, KeyIvHelper.Key64, new byte[0]));

@@ -130,6 +130,8 @@ namespace Elnotra.Tests
 
             int random = 3.TryRandomMax(5);
             Assert.InRange(random, 3, 4);
+            // Calls within one millisecond still differ.
+            Assert.True(Enumerable.Range(0, 20).Select(i => 0.TryRandomMax(1000)).Distinct().Count() > 10);
 
             Assert.Equal("007", 7.TryFormat(3));
             Assert.Equal("700", 7.TryFormat(3, false));
@@ -188,6 +190,7 @@ namespace Elnotra.Tests
             Assert.False(new { A = 1, B = "x" }.TryEqualsByProperties(new { A = 2, B = "x" }));
             Assert.False(new { A = 1 }.TryEqualsByProperties(new { B = 1 }));
             Assert.False(((object)null).TryEqualsByProperties(new { A = 1 }));
+            Assert.True("ab".TryEqualsByProperties("ab"));
 
             Assert.True(new Point { X = 1, Name = "p" }.TryEqualsByFields(new Point { X = 1, Name = "P" }));
             Assert.False(new Point { X = 1, Name = "p" }.TryEqualsByFields(new Point { X = 2, Name = "p" }));

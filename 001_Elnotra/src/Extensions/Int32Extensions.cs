@@ -256,10 +256,12 @@ namespace Elnotra.Extensions
             return Random(minValue, maxValue);
         }
 
+        // 共用一个随机数生成器：同一毫秒内的多次调用不会以相同种子得到相同的值。
+        private static readonly Random _random = new Random();
+
         private static int Random(int minValue, int maxValue)
         {
-            Random random = new Random(DateTime.Now.Millisecond);
-            return random.Next(minValue, maxValue);
+            lock (_random) return _random.Next(minValue, maxValue);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System;
@@ -85,7 +86,8 @@ namespace Elnotra.Extensions
             if (!type.FullName.TryEquals(compareObj.GetType().FullName))
                 return false;
 
-            PropertyInfo[] properties = obj.GetType().GetProperties();
+            // 索引器（如 string 的 Chars）须有索引参数才能读取，不参与比较。
+            PropertyInfo[] properties = obj.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0).ToArray();
             StringBuilder builder1 = new StringBuilder();
             StringBuilder builder2 = new StringBuilder();
             for (int i = 0; i < properties.Length; i++)

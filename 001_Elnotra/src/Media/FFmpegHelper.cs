@@ -15,7 +15,9 @@ namespace Elnotra.Media
 
         private static readonly FileInfo FFmpegEXEFile = new FileInfo(ElnotraHelper.CombineBinPath(FFmpegEXE));
 
-        private static Process _current = null;
+        // 每个线程各有其进程：并发的快照互不覆盖、互不释放。
+        [ThreadStatic]
+        private static Process _current;
 
         private static void Start(string commandLine)
         {
@@ -37,8 +39,11 @@ namespace Elnotra.Media
         {
             if (_current != null)
             {
+                // 等待超时（如转换挂起）时结束外部进程，而不只释放句柄。
+                if (!_current.WaitForExit(1000)) _current.Kill();
                 _current.Close();
                 _current.Dispose();
+                _current = null;
             }
         }
 

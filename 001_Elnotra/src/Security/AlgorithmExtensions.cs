@@ -225,7 +225,7 @@ namespace Elnotra.Security
         }
 
         /// <summary>
-        /// 解密格式化的Base64字符串（解密失败时返回传入的字符串）
+        /// 解密格式化的Base64字符串（解密失败时引发异常）
         /// </summary>
         private static string FromCodecString(string codecString, Func<string, bool, object> codec)
         {

@@ -233,48 +233,44 @@ namespace Elnotra.Security
             if (cryptor == null)
                 throw new ArgumentNullException("cryptor");
 
-            try
+            MemoryStream mStream = null;
+            CryptoStream encStream = null;
+
+            if (!isEncrypted)
             {
-                MemoryStream mStream = null;
-                CryptoStream encStream = null;
-
-                if (!isEncrypted)
-                {
-                    // 解密时，转换数据为字节流
-                    var bytes = Convert.FromBase64String(str);
-                    mStream = new MemoryStream(bytes);
-                }
-                else
-                    mStream = new MemoryStream();
-
-                encStream = new CryptoStream(mStream, cryptor,
-                    isEncrypted ? CryptoStreamMode.Write : CryptoStreamMode.Read);
-
-                object returnValue = null;
-                if (isEncrypted)
-                {
-                    StreamWriter sw = new StreamWriter(encStream);  // CryptoStream：Write
-                    sw.Write(str);
-                    sw.Close();
-
-                    returnValue = mStream.ToArray();
-                }
-                else
-                {
-                    StreamReader sr = new StreamReader(encStream);  // CryptoStream：Read
-                    returnValue = sr.ReadToEnd();
-                    sr.Close();
-                }
-
-                if (encStream != null) encStream.Close();
-                if (mStream != null) mStream.Close();
-
-                if (isEncrypted)
-                    return (byte[])returnValue;
-                else
-                    return (string)returnValue;
+                // 解密时，转换数据为字节流
+                var bytes = Convert.FromBase64String(str);
+                mStream = new MemoryStream(bytes);
             }
-            catch { return str; }
+            else
+                mStream = new MemoryStream();
+
+            encStream = new CryptoStream(mStream, cryptor,
+                isEncrypted ? CryptoStreamMode.Write : CryptoStreamMode.Read);
+
+            object returnValue = null;
+            if (isEncrypted)
+            {
+                StreamWriter sw = new StreamWriter(encStream);  // CryptoStream：Write
+                sw.Write(str);
+                sw.Close();
+
+                returnValue = mStream.ToArray();
+            }
+            else
+            {
+                StreamReader sr = new StreamReader(encStream);  // CryptoStream：Read
+                returnValue = sr.ReadToEnd();
+                sr.Close();
+            }
+
+            if (encStream != null) encStream.Close();
+            if (mStream != null) mStream.Close();
+
+            if (isEncrypted)
+                return (byte[])returnValue;
+            else
+                return (string)returnValue;
         }
         #endregion
 

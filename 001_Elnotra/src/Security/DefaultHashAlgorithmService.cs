@@ -91,29 +91,28 @@ namespace Elnotra.Security
             switch (hash)
             {
                 case HashAlgorithm.MD5:
-                    MD5 md5 = MD5.Create();
-
-                    bytes = md5.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
+                    using (MD5 md5 = MD5.Create())
+                        bytes = md5.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
                     break;
 
                 case HashAlgorithm.SHA1:
-                    SHA1 sha1 = new SHA1CryptoServiceProvider();
-                    bytes = sha1.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
+                    using (SHA1 sha1 = new SHA1CryptoServiceProvider())
+                        bytes = sha1.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
                     break;
 
                 case HashAlgorithm.SHA256:
-                    SHA256 sha256 = new SHA256Managed();
-                    bytes = sha256.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
+                    using (SHA256 sha256 = new SHA256Managed())
+                        bytes = sha256.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
                     break;
 
                 case HashAlgorithm.SHA384:
-                    SHA384 sha384 = new SHA384Managed();
-                    bytes = sha384.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
+                    using (SHA384 sha384 = new SHA384Managed())
+                        bytes = sha384.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
                     break;
 
                 case HashAlgorithm.SHA512:
-                    SHA512 sha512 = new SHA512Managed();
-                    bytes = sha512.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
+                    using (SHA512 sha512 = new SHA512Managed())
+                        bytes = sha512.ComputeHash(ElnotraSettings.AppEncoding.GetBytes(originalString));
                     break;
 
                 default:

@@ -69,6 +69,7 @@ namespace Elnotra.Utility.WebTest.TestProject
             Playlist list = new Playlist(new PlaylistItem(media, uri));
 
             Response.Line("<param name=\"initParams\" value='id=,playerSettings={0}' />", list.ToString());
+            Response.Line("</object>");
 
             Response.Line("</div>");
 

@@ -61,6 +61,7 @@ namespace Elnotra.Utility.WebTest.TestProject
 
             // 初始化参数
             Response.Line("<param name=\"initParams\" value='id=,playerSettings={0}' />", playlist.ToString());
+            Response.Line("</object>");
             // 容器结束
             Response.Line("</div>");
 

@@ -74,6 +74,9 @@ namespace Calretro.Mime
                     case ImageMimeType.Tif:
                         lastExtPart = "tif";
                         break;
+                    default:
+                        lastExtPart = mimeType.ToString().ToLowerInvariant();
+                        break;
                 }
                 physicalPath = physicalPath.ChangeExtension(lastExtPart);
             }

@@ -5,15 +5,21 @@ namespace Calretro.NetFramework
     public class CaseInsensitiveComparer : IComparer
     {
         public static readonly CaseInsensitiveComparer Default = new CaseInsensitiveComparer();
+        private static readonly CaseInsensitiveComparer invariant = new CaseInsensitiveComparer(CultureInfo.InvariantCulture);
+        private readonly CompareInfo compareInfo;
         public CaseInsensitiveComparer()
         { 
         }
+        private CaseInsensitiveComparer(CultureInfo culture)
+        {
+            compareInfo = culture.CompareInfo;
+        }
         /// <summary>
-        /// Returns the same instance as Default, so it also compares by current culture.
+        /// Compares by the invariant culture, whatever the current culture is.
         /// </summary>
         public static CaseInsensitiveComparer DefaultInvariant
         { 
-            get { return Default; }
+            get { return invariant; }
         }
         public int Compare(object a, object b)
         {
@@ -23,7 +29,7 @@ namespace Calretro.NetFramework
             // to Comparer.Default.
             if ((sa != null) && (sb != null))
             { 
-                CompareInfo compare = CultureInfo.CurrentCulture.CompareInfo;
+                CompareInfo compare = compareInfo ?? CultureInfo.CurrentCulture.CompareInfo;
                 return compare.Compare(sa, sb, CompareOptions.IgnoreCase);
             }
             return Comparer.Default.Compare(a, b);

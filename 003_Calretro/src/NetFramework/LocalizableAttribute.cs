@@ -38,7 +38,7 @@ namespace Calretro.NetFramework
         {
             return localizable ? 1 : 0;
         }
-        public bool IsDefaultAttribute()
+        public override bool IsDefaultAttribute()
         { 
             return !localizable;
         }
