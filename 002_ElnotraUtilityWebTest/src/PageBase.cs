@@ -18,15 +18,15 @@ namespace Elnotra.Utility.WebTest
             get { return "/TestProject/_themepack/themes.css"; }
         }
 
-        private HtmlBuilder b;
+        private HtmlBuilder _response;
         /// <summary>
         /// Hides Page.Response so pages write through HtmlBuilder, while base.Response still
         /// reaches the real HttpResponse.
         /// </summary>
         public new HtmlBuilder Response
         {
-            get { return b; }
-            private set { b = value; }
+            get { return _response; }
+            private set { _response = value; }
         }
 
 

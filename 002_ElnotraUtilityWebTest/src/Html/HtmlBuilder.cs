@@ -136,10 +136,10 @@ namespace Elnotra.Utility.WebTest.Html
             // wrapper. ToString drops the trailing newline.
             get
             {
-                var hfe = new HtmlBuilder();
-                hfe.Line("暂无数据！");
+                var html = new HtmlBuilder();
+                html.Line("暂无数据！");
 
-                return hfe.ToString();
+                return html.ToString();
             }
         }
 

@@ -41,9 +41,9 @@ namespace Elnotra.Utility.WebTest.TestProject
             Response.TestLine("Des 加/解密", des, des.FromDesString());
             Response.TestParagraphLine("Des 验证", des.VerifyDesString(), true);
 
-            string base64Des = testStr.ToTripleDesString();
-            Response.TestLine("Triple Des 加/解密", base64Des, base64Des.FromTripleDesString());
-            Response.TestParagraphLine("Triple Des 验证", base64Des.VerifyTripleDesString(), true);
+            string tripleDes = testStr.ToTripleDesString();
+            Response.TestLine("Triple Des 加/解密", tripleDes, tripleDes.FromTripleDesString());
+            Response.TestParagraphLine("Triple Des 验证", tripleDes.VerifyTripleDesString(), true);
 
             // Hashes are one-way, so verification rehashes testStr and compares rather than
             // decoding.

@@ -46,31 +46,31 @@ namespace Elnotra.Utility.WebTest.TestProject
             // The exception, framework and other lists each end with one separator rule, unless
             // the list is empty.
             int x = 0;
-            foreach (var ex in LanguagePackage<LanguagePackageSection>.Exceptions.Adds)
+            foreach (var kd in LanguagePackage<LanguagePackageSection>.Exceptions.Adds)
             {
                 if (x == LanguagePackage<LanguagePackageSection>.Exceptions.Adds.Count - 1)
-                    Response.TestParagraphLine(ex.Key, ex.Description);
-                else Response.TestLine(ex.Key, ex.Description);
+                    Response.TestParagraphLine(kd.Key, kd.Description);
+                else Response.TestLine(kd.Key, kd.Description);
 
                 x++;
             }
             int y = 0;
-            foreach (var ex in LanguagePackage<LanguagePackageSection>.Frameworks.Adds)
+            foreach (var kd in LanguagePackage<LanguagePackageSection>.Frameworks.Adds)
             {
                 if (y == LanguagePackage<LanguagePackageSection>.Frameworks.Adds.Count - 1)
-                    Response.TestParagraphLine(ex.Key, ex.Description);
-                else Response.TestLine(ex.Key, ex.Description);
+                    Response.TestParagraphLine(kd.Key, kd.Description);
+                else Response.TestLine(kd.Key, kd.Description);
 
                 y++;
             }
             int z = 0;
             // MyLanguagePackageSection is a different type argument, so this closed generic type
             // has static data separate from LanguagePackage<LanguagePackageSection>.
-            foreach (var ex in LanguagePackage<MyLanguagePackageSection>.Others.Adds)
+            foreach (var kd in LanguagePackage<MyLanguagePackageSection>.Others.Adds)
             {
                 if (z == LanguagePackage<MyLanguagePackageSection>.Others.Adds.Count - 1)
-                    Response.TestParagraphLine(ex.Key, ex.Description);
-                else Response.TestLine(ex.Key, ex.Description);
+                    Response.TestParagraphLine(kd.Key, kd.Description);
+                else Response.TestLine(kd.Key, kd.Description);
 
                 z++;
             }
