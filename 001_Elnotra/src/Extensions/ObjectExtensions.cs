@@ -271,7 +271,7 @@ namespace Elnotra.Extensions
         public static bool TryIsInt(this object arg)
         {
             bool isint;
-            TryTo<int>(arg, -1, out isint);
+            TryTo<int>(arg, Int32Extensions.Nullable, out isint);
             return isint;
         }
 
@@ -340,7 +340,7 @@ namespace Elnotra.Extensions
         /// <returns>返回类型。</returns>
         public static int TryToInt(this object arg)
         {
-            return TryToInt(arg, -1);
+            return TryToInt(arg, Int32Extensions.Nullable);
         }
         /// <summary>
         /// 尝试类型转换（32位整数）。

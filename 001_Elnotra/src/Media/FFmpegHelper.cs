@@ -77,15 +77,15 @@ namespace Elnotra.Media
                 Start(param);
 
                 // 最大等待30秒
-                long lngTotalTics = 30 * 1000 * 1000;
+                long totalMicroseconds = 30 * 1000 * 1000;
                 // Ticks are 100 ns, so dividing by 10 gives microseconds, and the 30 * 1000 * 1000
                 // limit above is 30 seconds.
-                long lngStartTics = DateTime.Now.Ticks / 10;
-                long lngEndTics = DateTime.Now.Ticks / 10;
+                long startMicroseconds = DateTime.Now.Ticks / 10;
+                long endMicroseconds = DateTime.Now.Ticks / 10;
 
-                while (lngEndTics - lngStartTics < lngTotalTics)
+                while (endMicroseconds - startMicroseconds < totalMicroseconds)
                 {
-                    lngEndTics = DateTime.Now.Ticks / 10;
+                    endMicroseconds = DateTime.Now.Ticks / 10;
 
                     // 文件已存在并且未被操作系统进程锁定
                     if (File.Exists(shotsPath)
@@ -94,7 +94,7 @@ namespace Elnotra.Media
                     {
                         // Converts microseconds to milliseconds, so 1,500,000 becomes 1500. The
                         // value only changes in 500 ms steps because of the poll interval.
-                        exeTotalTime = (int)((lngEndTics - lngStartTics) / 1000);
+                        exeTotalTime = (int)((endMicroseconds - startMicroseconds) / 1000);
 
                         break;
                     }

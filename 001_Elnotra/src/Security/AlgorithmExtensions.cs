@@ -12,7 +12,7 @@ namespace Elnotra.Security
 
         public static bool VerifyBase64String(this string base64String)
         {
-            return base64String.StartsWith(_base64Key) ? true : false;
+            return base64String.StartsWith(_base64Key);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace Elnotra.Security
             try
             {
                 string str = FromCodecString(codecString, codec);
-                return str.Equals(codecString) ? false : true;
+                return !str.Equals(codecString);
             }
             catch
             {

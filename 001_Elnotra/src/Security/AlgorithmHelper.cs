@@ -38,7 +38,8 @@ namespace Elnotra.Security
         {
             KeyIvPair keyIv;
             return CodecAesString(str, isEncrypted, out keyIv);
-        }        /// <summary>
+        }
+        /// <summary>
         /// 对字符串进行加密或解密操作（AES）。
         /// </summary>
         /// <param name="str">字符串。</param>
@@ -55,7 +56,8 @@ namespace Elnotra.Security
                 Convert.ToBase64String(iv));
 
             return CodecAesString(str, isEncrypted, key, iv);
-        }        /// <summary>
+        }
+        /// <summary>
         /// 对字符串进行加密或解密操作（AES）。
         /// </summary>
         /// <param name="str">字符串。</param>
@@ -267,10 +269,7 @@ namespace Elnotra.Security
             if (encStream != null) encStream.Close();
             if (mStream != null) mStream.Close();
 
-            if (isEncrypted)
-                return (byte[])returnValue;
-            else
-                return (string)returnValue;
+            return returnValue;
         }
         #endregion
 
