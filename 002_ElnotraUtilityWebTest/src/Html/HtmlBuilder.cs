@@ -491,17 +491,17 @@ namespace Elnotra.Utility.WebTest.Html
             // Each level adds four spaces, so indent 2 gives 8 spaces. Zero or a negative indent
             // gives none.
             string spaces = "    ";
-            string encode = string.Empty;
+            string indentString = string.Empty;
 
             if (indent > 0)
             {
                 for (int i = 0; i < indent; i++)
                 {
-                    encode += spaces;
+                    indentString += spaces;
                 }
             }
 
-            return encode;
+            return indentString;
         }
 
         private string GetMetaEquiv(string httpEquiv, string content)
