@@ -3,7 +3,7 @@
 set -u
 
 top=$(cd "$(dirname "$0")/.." && pwd)
-root="$top/002_ElnotraUtilityWebTest/src"
+root="$top/ElnotraUtilityWebTest/src"
 read -r port fastcgi_port < <(python3 -c 'import socket
 s = [socket.socket() for _ in range(2)]
 for x in s: x.bind(("127.0.0.1", 0))
@@ -11,7 +11,7 @@ print(*[x.getsockname()[1] for x in s])')
 base="http://127.0.0.1:$port"
 log=$(mktemp)
 
-setsid env ELNOTRA_PORT="$port" ELNOTRA_FASTCGI_PORT="$fastcgi_port" bash "$top/002_ElnotraUtilityWebTest/start.sh" > "$log" 2>&1 &
+setsid env ELNOTRA_PORT="$port" ELNOTRA_FASTCGI_PORT="$fastcgi_port" bash "$top/ElnotraUtilityWebTest/start.sh" > "$log" 2>&1 &
 site=$!
 trap 'kill -- -$site 2>/dev/null; wait $site 2>/dev/null; rm -f "$log"' EXIT
 

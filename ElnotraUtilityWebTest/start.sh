@@ -12,7 +12,7 @@ export MONO_IOMAP=all
 
 # 构建（站点程序集不存在或源文件较新时）
 site_dll="$root/bin/Elnotra.Utility.WebTest.dll"
-if [ ! -f "$site_dll" ] || [ -n "$(find "$root" "$here/../001_Elnotra" -newer "$site_dll" \( -name '*.cs' -o -name '*.csproj' \) -print -quit)" ]; then
+if [ ! -f "$site_dll" ] || [ -n "$(find "$root" "$here/../Elnotra" -newer "$site_dll" \( -name '*.cs' -o -name '*.csproj' \) -print -quit)" ]; then
   dotnet build "$here/ElnotraUtilityWebTest.csproj" -nologo -v q
 fi
 ln -sf "$(command -v ffmpeg)" "$root/bin/ffmpeg.exe"
