@@ -12,7 +12,7 @@ namespace Elnotra.Security
 
         public static bool VerifyBase64String(this string base64String)
         {
-            return base64String.StartsWith(_base64Key);
+            return base64String.StartsWith(_base64Prefix);
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace Elnotra.Security
         {
             if (str.TryIsNullOrEmpty()) return str;
             byte[] newbytes = ElnotraSettings.AppEncoding.GetBytes(str);
-            return _base64Key + AlgorithmHelper.ForwardFormatChars(Convert.ToBase64String(newbytes));
+            return _base64Prefix + AlgorithmHelper.ForwardFormatChars(Convert.ToBase64String(newbytes));
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Elnotra.Security
             if (base64String.TryIsNullOrEmpty() || !base64String.VerifyBase64String()) return base64String;
             try
             {
-                base64String = AlgorithmHelper.ReverseFormatChars(base64String.Substring(_base64Key.Length));
+                base64String = AlgorithmHelper.ReverseFormatChars(base64String.Substring(_base64Prefix.Length));
                 byte[] newbytes = Convert.FromBase64String(base64String);
                 return ElnotraSettings.AppEncoding.GetString(newbytes, 0, newbytes.Length);
             }
@@ -252,6 +252,6 @@ namespace Elnotra.Security
 
         #endregion
 
-        static string _base64Key = "!!";
+        static string _base64Prefix = "!!";
     }
 }
